@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DefaultSettings : MonoBehaviour
+{
+    private void Start()
+    {
+        Application.targetFrameRate = 60;
+        Cursor.visible              = false;
+       
+    }
+}
