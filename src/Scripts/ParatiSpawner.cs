@@ -5,17 +5,17 @@ public class ParatiSpawner : MonoBehaviour
 
     [SerializeField]
     private GameObject parati;
-    private float      spawnRate = 3f;
+    private float      spawnTimer = 3f;
     
     private void Update()
     {
       
-        spawnRate -= Time.deltaTime;
+        spawnTimer -= Time.deltaTime;
         
-        if (spawnRate <= 0)
+        if (spawnTimer <= 0)
         {
             Instantiate(parati, transform.position, Quaternion.identity);
-            spawnRate = 3f;
+            spawnTimer = 3f;
 
         }
          
